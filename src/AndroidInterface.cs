@@ -78,6 +78,7 @@ public class AndroidInterface : PhoneInterface {
                     init();
                 }
                 if(!GameData.IsDebug) {
+                    activity.Call("onEvent", (object[])strArr);
                 }
 
             }

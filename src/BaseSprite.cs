@@ -195,7 +195,7 @@ public class BaseSprite : MonoBehaviour {
         }
     }
 
-    public void onEnterFrame(string updateHandle,Hashtable updatePara)
+    public void onEnterFrame(string updateHandle,Hashtable updatePara = null)
     {
         // Resetting LastTime restarts the delay whenever the handler is replaced.
         LastTime = 0;

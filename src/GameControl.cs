@@ -50,6 +50,7 @@ public class GameControl : MonoBehaviour {
 				GameData.GameInterface =g.GetComponent("IphoneInterface") as IphoneInterface;
 				(GameData.GameInterface as IphoneInterface).init();
 				GameData.GameInterface.Control = this;
+				(GameData.GameInterface as IphoneInterface).UpdateOnlineConfig();
 			}else{
 				GameObject g = Instantiate(AndInterface) as GameObject;
 				GameData.GameInterface =g.GetComponent("AndroidInterface")as AndroidInterface;

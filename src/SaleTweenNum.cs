@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MovementEffects;
 public class SaleTweenNum : NumEffect 
 {
 	private float SaleCurTime;

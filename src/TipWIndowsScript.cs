@@ -50,6 +50,7 @@ public class TipWIndowsScript : WindowsBase {
 		Top_BG.transform.position = new Vector3(0,CoordinateSystem.FlashYToUnityY(top_flashY) / 100,0);
 		Buttom_BG.transform.position = new Vector3(0,CoordinateSystem.FlashYToUnityY(buttom_flashY) / 100,0);
 		CloseButton.transform.position = new Vector3(0,Buttom_BG.transform.position.y-0.14f,CloseButton.transform.position.z);
+		CloseButton.GetComponent<GameButton>().addEventListener(Event.EVENT_MOUSE_UP, (Game as TipEx).CloseTipHandle);
 
 		float tipHeight = top_height + center_H + buttom_height+10;
 		
