@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using Xunit;
 
@@ -41,6 +42,24 @@ public static class Run
 	public static string Game(string prefs, params string[] lines)
 	{
 		return Start(string.Join("\n", lines) + "\n", "game", "--prefs", prefs);
+	}
+
+	// The game's static state as the process found it, before any rule test changed it.
+	static readonly (FieldInfo, object)[] Launch = new[] { typeof(GameData), typeof(GameConfig), typeof(LevelConfig), typeof(LevelPage), typeof(GameControl) }
+		.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
+
+	/// <summary>
+	/// For the rule tests in this process: a new world, the game's static state as at launch, and
+	/// what the stand-ins print.
+	/// </summary>
+	public static StringWriter Fresh(int seed = 0)
+	{
+		UnityEngine.Player.Reset(seed);
+		foreach (var (field, value) in Launch) field.SetValue(null, value);
+		var output = new StringWriter();
+		UnityEngine.Player.Out = output;
+		return output;
 	}
 
 	public static string NewPrefs()
