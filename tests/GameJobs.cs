@@ -11,10 +11,6 @@ public class GameJobs
 	// Level 1's five differences, the 2nd and 4th tapped in the right-hand picture.
 	static readonly string[] Win1 = { Run.Tap(72, 399), Run.Tap(521, 312), Run.Tap(140, 137), Run.Tap(602, 123), Run.Tap(263, 157), "wait 3" };
 
-	static string[] Screens(string output)
-	{
-		return output.Split("screen t=").Skip(1).ToArray();
-	}
 
 	static int Count(string text, string part)
 	{
@@ -27,7 +23,7 @@ public class GameJobs
 		string output = Run.Game(Run.NewPrefs(), Open, "screen", "click Sign/Close", "wait 1", "screen");
 		Assert.Contains("activity: onEvent RequestGameData", output);
 		Assert.Contains("activity: onEvent VerifyPackageId", output);
-		string first = Screens(output)[0];
+		string first = Run.Screens(output)[0];
 		Assert.Contains("MenuPage(Clone)", first);
 		Assert.Contains("Sign(Clone)", first);
 		Assert.Equal(1, Count(first, "Time (") + Count(first, "Search ("));
@@ -42,7 +38,7 @@ public class GameJobs
 		Assert.Contains("sound SoundManage: mute", output);
 		Assert.Contains("sound MusicManage: mute", output);
 		Assert.Contains("sound MusicManage: unmute", output);
-		string open = Screens(output)[0];
+		string open = Run.Screens(output)[0];
 		Assert.Contains("SetWins(Clone)", open);
 		Assert.DoesNotContain("SoundOk", open);
 		Assert.Contains("MusicOk", open);
@@ -54,7 +50,7 @@ public class GameJobs
 	{
 		string output = Run.Game(Run.NewPrefs(), Open, "click PlayButton", "wait 1", "screen", "click flipNext", "wait 1", "screen",
 			"click flipPrev", "wait 1", "screen", "click LevelMenu", "wait 1", "screen");
-		string[] s = Screens(output);
+		string[] s = Run.Screens(output);
 		Assert.Equal(14, Count(s[0], "LevelSelectThume(Clone)"));
 		Assert.Equal(13, s[0].Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
 		Assert.Contains("You(Clone)", s[0]);
@@ -74,12 +70,12 @@ public class GameJobs
 	{
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(Win1).Concat(new[] { "screen", "click Next", "wait 1", "screen" }).ToArray());
 		Assert.Equal(5, Count(output, "play RightClip"));
-		Assert.Equal(10, Count(Screens(output)[0], "Quan(Clone)"));
-		Assert.Contains("LevelCompleted(Clone)", Screens(output)[0]);
-		Assert.Equal(3, Count(Screens(output)[0], "LightStar(Clone)"));
+		Assert.Equal(10, Count(Run.Screens(output)[0], "Quan(Clone)"));
+		Assert.Contains("LevelCompleted(Clone)", Run.Screens(output)[0]);
+		Assert.Equal(3, Count(Run.Screens(output)[0], "LightStar(Clone)"));
 		Assert.Contains("activity: onEvent SaveStarString 3|0|0|", output);
 		Assert.Contains("activity: onEvent SaveScoreString 0|0|", output);
-		string map = Screens(output)[1];
+		string map = Run.Screens(output)[1];
 		Assert.Contains("LevelPage(Clone)", map);
 		Assert.Equal(12, map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
 	}
@@ -91,8 +87,8 @@ public class GameJobs
 		string miss = Run.Tap(300, 300);
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { miss, "screen", miss, miss, miss, miss, "wait 42", "screen" }).ToArray());
 		Assert.Equal(5, Count(output, "play WrongClip"));
-		Assert.Contains("ErrorUi(Clone)", Screens(output)[0]);
-		Assert.Contains("GameOver(Clone)", Screens(output)[1]);
+		Assert.Contains("ErrorUi(Clone)", Run.Screens(output)[0]);
+		Assert.Contains("GameOver(Clone)", Run.Screens(output)[1]);
 	}
 
 	[Fact]
@@ -101,11 +97,11 @@ public class GameJobs
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "click SearchButtom", "wait 1", "screen",
 			"wait 25", "click TimeButtom", "wait 2", "wait 40", "screen" }).ToArray());
 		Assert.Contains("play HintClip", output);
-		Assert.Equal(2, Count(Screens(output)[0], "Quan(Clone)"));
+		Assert.Equal(2, Count(Run.Screens(output)[0], "Quan(Clone)"));
 		Assert.Contains("play FlyClip", output);
 		Assert.Contains("play AddTimeClip", output);
 		// 68 s after the start of a 60 s level, the ten seconds keep it running.
-		Assert.DoesNotContain("GameOver", Screens(output)[1]);
+		Assert.DoesNotContain("GameOver", Run.Screens(output)[1]);
 	}
 
 	[Fact]
@@ -113,7 +109,7 @@ public class GameJobs
 	{
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "click PauseButtom", "wait 1", "screen", "click Resume", "wait 1", "screen",
 			"click PauseButtom", "wait 1", "click Pausewins/Menu", "wait 1", "screen" }).ToArray());
-		string[] s = Screens(output);
+		string[] s = Run.Screens(output);
 		Assert.Contains("Pausewins(Clone)", s[0]);
 		Assert.DoesNotContain("Images_0", s[0]);
 		Assert.DoesNotContain("Pausewins", s[1]);
@@ -126,10 +122,10 @@ public class GameJobs
 	{
 		string back = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "wait 62", "screen", "click GameOver/Back", "wait 1", "screen" }).ToArray());
 		Assert.Contains("play GameOverClip", back);
-		Assert.Contains("GameOver(Clone)", Screens(back)[0]);
-		Assert.Contains("LevelPage(Clone)", Screens(back)[1]);
+		Assert.Contains("GameOver(Clone)", Run.Screens(back)[0]);
+		Assert.Contains("LevelPage(Clone)", Run.Screens(back)[1]);
 		string menu = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "wait 62", "click GameOver/Menu", "wait 1", "screen" }).ToArray());
-		Assert.Contains("MenuPage(Clone)", Screens(menu)[0]);
+		Assert.Contains("MenuPage(Clone)", Run.Screens(menu)[0]);
 	}
 
 	[Fact]
@@ -138,11 +134,11 @@ public class GameJobs
 		string prefs = Run.NewPrefs();
 		string first = Run.Game(prefs, ToLevel1.Concat(Win1).Concat(new[] { "click Next", "wait 1", "screen", "wait 3", "screen" }).ToArray());
 		// The icon starts on level 1 and walks along the path to level 2.
-		Assert.Contains("You(Clone) (-2.59, 0.46)", Screens(first)[0]);
-		Assert.Contains("You(Clone) (-2.03, 1.22)", Screens(first)[1]);
+		Assert.Contains("You(Clone) (-2.59, 0.46)", Run.Screens(first)[0]);
+		Assert.Contains("You(Clone) (-2.03, 1.22)", Run.Screens(first)[1]);
 		string second = Run.Game(prefs, Open, "screen", "click PlayButton", "wait 1", "screen");
-		Assert.DoesNotContain("Sign(Clone)", Screens(second)[0]);
-		string map = Screens(second)[1];
+		Assert.DoesNotContain("Sign(Clone)", Run.Screens(second)[0]);
+		string map = Run.Screens(second)[1];
 		Assert.Equal(12, map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
 		Assert.Equal(3, Count(map, "[light=true]"));
 		Assert.Contains("You(Clone) (-2.03, 1.22)", map);
@@ -161,7 +157,7 @@ public class GameJobs
 		Assert.Contains("activity: onEvent VerifyPackageId", output);
 		Assert.Contains("activity: onEvent MoreGame", output);
 		Assert.Contains("activity: onEvent ShowLeaderBoard", output);
-		string map = Screens(output)[0];
+		string map = Run.Screens(output)[0];
 		Assert.Equal(10, map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
 		Assert.Equal(6, Count(map, "[light=true]"));
 		PlayerPrefs.Open(prefs);

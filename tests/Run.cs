@@ -76,6 +76,12 @@ public static class Run
 		return port;
 	}
 
+	/// <summary>The screens of an output, in order (the text after each `screen t=`).</summary>
+	public static string[] Screens(string output)
+	{
+		return output.Split("screen t=").Skip(1).ToArray();
+	}
+
 	/// <summary>The lines of the last `screen` in an output.</summary>
 	public static string[] LastScreen(string output)
 	{

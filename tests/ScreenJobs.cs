@@ -6,11 +6,6 @@ using Xunit;
 /// <summary>Jobs D1 to D5: the test screens, their buttons pressed as a user presses them.</summary>
 public class ScreenJobs
 {
-	/// <summary>The screens of an output, in order (the text after each `screen t=`).</summary>
-	static string[] Screens(string output)
-	{
-		return output.Split("screen t=").Skip(1).ToArray();
-	}
 
 	/// <summary>The world positions of the objects NAME in a screen.</summary>
 	static float[][] Where(string screen, string name)
@@ -25,7 +20,7 @@ public class ScreenJobs
 	[Fact]
 	public void D1_EffectsShowAndGo()
 	{
-		string[] s = Screens(Run.Start(string.Join("\n",
+		string[] s = Run.Screens(Run.Start(string.Join("\n",
 			"gui Test Exp1", "wait 0.1", "screen", "wait 1.5", "screen",
 			"gui Start_Radio", "wait 0.1", "screen", "wait 0.3", "screen", "wait 1", "screen",
 			"gui Star_line", "wait 0.3", "gui Star_line", "wait 0.1", "screen", "wait 1", "screen", "gui Star_line", "wait 0.1", "screen", "wait 2",
@@ -64,7 +59,7 @@ public class ScreenJobs
 	[Fact]
 	public void D3_ScoresAndCoinsPopFlyAndGo()
 	{
-		string[] s = Screens(Run.Start(string.Join("\n",
+		string[] s = Run.Screens(Run.Start(string.Join("\n",
 			"gui PopScore Test1", "wait 0.1", "screen", "wait 1.5", "screen",
 			"gui PopFlyScore Test2", "wait 0.5", "screen", "wait 1", "screen",
 			"gui PopCoin Test", "wait 0.7", "screen", "wait 1.5", "screen") + "\n", "popscore"));
@@ -85,7 +80,7 @@ public class ScreenJobs
 	[Fact]
 	public void D4_TrailRunsToItsEndThenGoes()
 	{
-		string[] s = Screens(Run.Start("gui trailLine1\nwait 0.5\nscreen\nwait 0.6\nscreen\nwait 0.5\nscreen\n", "trail"));
+		string[] s = Run.Screens(Run.Start("gui trailLine1\nwait 0.5\nscreen\nwait 0.6\nscreen\nwait 0.5\nscreen\n", "trail"));
 		float[] mid = Where(s[0], "TrailLine_style(Clone)").Single();
 		Assert.InRange(mid[0], -1.5f, 1.5f);
 		Assert.Contains("head(Clone)", s[0]);
@@ -96,7 +91,7 @@ public class ScreenJobs
 	[Fact]
 	public void D5_TipOpensAfterASecondAndCloses()
 	{
-		string[] s = Screens(Run.Start("wait 0.9\nscreen\nwait 0.2\nscreen\nclick CloseButton\nscreen\n", "tips"));
+		string[] s = Run.Screens(Run.Start("wait 0.9\nscreen\nwait 0.2\nscreen\nclick CloseButton\nscreen\n", "tips"));
 		Assert.DoesNotContain("TipWindows", s[0]);
 		foreach (string part in new[] { "TipWindows(Clone)", "Tip0(Clone)", "CloseButton", "Arrow(Clone)" }) Assert.Contains(part, s[1]);
 		Assert.DoesNotContain("TipWindows", s[2]);
