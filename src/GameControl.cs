@@ -50,7 +50,6 @@ public class GameControl : MonoBehaviour {
 				GameData.GameInterface =g.GetComponent("IphoneInterface") as IphoneInterface;
 				(GameData.GameInterface as IphoneInterface).init();
 				GameData.GameInterface.Control = this;
-				(GameData.GameInterface as IphoneInterface).UpdateOnlineConfig();
 			}else{
 				GameObject g = Instantiate(AndInterface) as GameObject;
 				GameData.GameInterface =g.GetComponent("AndroidInterface")as AndroidInterface;
@@ -59,6 +58,7 @@ public class GameControl : MonoBehaviour {
 			}
 
 			GameData.InitGameData();
+			if(GameData.Platform == GameConfig.IPHONE) (GameData.GameInterface as IphoneInterface).UpdateOnlineConfig();
 		}
 		CameraObject.init();
 		// If verification fails, the lock view is shown and no page is opened.
