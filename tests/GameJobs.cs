@@ -48,9 +48,13 @@ public class GameJobs
 	[Fact]
 	public void G3_LevelMapPagesAndBackToTheMenu()
 	{
-		string output = Run.Game(Run.NewPrefs(), Open, "click PlayButton", "wait 1", "screen", "click flipNext", "wait 1", "screen",
-			"click flipPrev", "wait 1", "screen", "click LevelMenu", "wait 1", "screen");
-		string[] s = Run.Screens(output);
+		// The current level's thumbnail pulses every 1.5 s: 32 looks over 1.6 s catch it scaled.
+		string[] pulse = Enumerable.Repeat(new[] { "wait 0.05", "screen" }, 32).SelectMany(l => l).ToArray();
+		string output = Run.Game(Run.NewPrefs(), new[] { Open, "click PlayButton", "wait 1", "screen" }.Concat(pulse).Concat(new[] {
+			"click flipNext", "wait 1", "screen", "click flipPrev", "wait 1", "screen", "click LevelMenu", "wait 1", "screen" }).ToArray());
+		string[] all = Run.Screens(output);
+		Assert.Contains(all.Skip(1).Take(32), sc => sc.Contains("LevelSelectThume(Clone) (-2.59, 0.06) scale"));
+		string[] s = all.Take(1).Concat(all.Skip(33)).ToArray();
 		Assert.Equal(14, Count(s[0], "LevelSelectThume(Clone)"));
 		Assert.Equal(13, s[0].Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
 		Assert.Contains("You(Clone)", s[0]);
