@@ -7,14 +7,12 @@ using UnityEngine;
 /// </summary>
 public class BaseSpriteAnim : BaseSprite
 {
-	private int Type;
 	private Vector3 BaseScale;
 	private float StartTime;
 	private float Period = 1.2f;
 
 	public void init(Hashtable Para)
 	{
-		Type = (int)Para["Type"];
 		BaseScale = transform.localScale;
 		StartTime = Time.time;
 		onEnterFrame("UpdateAnim");

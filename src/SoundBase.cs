@@ -29,12 +29,9 @@ public class SoundBase : MonoBehaviour
 
 	private void Play(int clip, float volume)
 	{
-		if (audio == null || audio.mute)
+		if (audio.mute)
 			return;
-		int index = clip - 1;
-		if (Clips == null || index < 0 || index >= Clips.Length || Clips[index] == null)
-			return;
-		audio.PlayOneShot(Clips[index], volume);
+		audio.PlayOneShot(Clips[clip - 1], volume);
 	}
 
 	public void Mute()

@@ -51,24 +51,19 @@ public class EventRules
 		return (go.AddComponent<IntervalTimer>(), new GameObject("Receiver").AddComponent<TimerReceiver>());
 	}
 
-	static void Wait(float seconds)
-	{
-		for (int i = (int)System.Math.Round(seconds * 60); i > 0; i--) Player.Frame();
-	}
-
 	[Fact]
 	public void Loop_RepeatsEachInterval_AndPausedTimeDoesNotCount()
 	{
 		var (timer, r) = Timer();
 		timer.StartIntervalLoop("Tick", null, r.gameObject, 1, 0);
-		Wait(1.5f);
+		Player.Command("wait 1.5");
 		Assert.Single(r.Calls);
 		timer.PauseTimer();
-		Wait(2);
+		Player.Command("wait 2");
 		timer.ResumeTimer();
-		Wait(0.4f);
+		Player.Command("wait 0.4");
 		Assert.Single(r.Calls);
-		Wait(0.2f);
+		Player.Command("wait 0.2");
 		Assert.Equal(2, r.Calls.Count);
 	}
 
@@ -77,15 +72,15 @@ public class EventRules
 	{
 		var (timer, r) = Timer();
 		timer.StartIntervalOneTime("Once", new Hashtable { { "N", 7 } }, r.gameObject, 1, 0.5f);
-		Wait(1);
+		Player.Command("wait 1");
 		timer.PauseTimer();
-		Wait(1);
+		Player.Command("wait 1");
 		timer.ResumeTimer();
-		Wait(0.4f);
+		Player.Command("wait 0.4");
 		Assert.Empty(r.Calls);
-		Wait(0.3f);
+		Player.Command("wait 0.3");
 		Assert.Equal(new[] { "once 7" }, r.Calls);
-		Wait(2);
+		Player.Command("wait 2");
 		Assert.Single(r.Calls);
 		Assert.False(timer.isRunning());
 	}
@@ -95,20 +90,20 @@ public class EventRules
 	{
 		var (timer, r) = Timer();
 		timer.StartIntervalLoopInTimer("Step", new Hashtable { { "N", 3 } }, r.gameObject, "Done", null, 1, 0);
-		Wait(0.5f);
+		Player.Command("wait 0.5");
 		timer.PauseTimer();
 		int steps = r.Percents.Count;
-		Wait(1);
+		Player.Command("wait 1");
 		Assert.Equal(steps, r.Percents.Count);
 		timer.ResumeTimer();
-		Wait(0.3f);
+		Player.Command("wait 0.3");
 		Assert.Empty(r.Calls);
-		Wait(0.3f);
+		Player.Command("wait 0.3");
 		Assert.Equal(new[] { "done 3" }, r.Calls);
 		Assert.True(r.Percents.Zip(r.Percents.Skip(1), (a, b) => a < b).All(x => x));
 		Assert.InRange(r.Percents.First(), 0, 0.05f);
 		Assert.InRange(r.Percents.Last(), 0.9f, 0.999f);
-		Wait(1);
+		Player.Command("wait 1");
 		Assert.Single(r.Calls);
 	}
 }

@@ -17,6 +17,12 @@ public class GameJobs
 		return text.Split('\n').Count(l => l.Contains(part));
 	}
 
+	/// <summary>The locked level thumbnails on a map.</summary>
+	static int Locked(string map)
+	{
+		return map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off"));
+	}
+
 	[Fact]
 	public void G1_StartShowsTheMenuAndTheSignInTopUp()
 	{
@@ -56,7 +62,7 @@ public class GameJobs
 		Assert.Contains(all.Skip(1).Take(32), sc => sc.Contains("LevelSelectThume(Clone) (-2.59, 0.06) scale"));
 		string[] s = all.Take(1).Concat(all.Skip(33)).ToArray();
 		Assert.Equal(14, Count(s[0], "LevelSelectThume(Clone)"));
-		Assert.Equal(13, s[0].Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
+		Assert.Equal(13, Locked(s[0]));
 		Assert.Contains("You(Clone)", s[0]);
 		Assert.Contains("flipNext", s[0]);
 		Assert.DoesNotContain("flipPrev", s[0]);
@@ -81,7 +87,7 @@ public class GameJobs
 		Assert.Contains("activity: onEvent SaveScoreString 0|0|", output);
 		string map = Run.Screens(output)[1];
 		Assert.Contains("LevelPage(Clone)", map);
-		Assert.Equal(12, map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
+		Assert.Equal(12, Locked(map));
 	}
 
 	[Fact]
@@ -143,7 +149,7 @@ public class GameJobs
 		string second = Run.Game(prefs, Open, "screen", "click PlayButton", "wait 1", "screen");
 		Assert.DoesNotContain("Sign(Clone)", Run.Screens(second)[0]);
 		string map = Run.Screens(second)[1];
-		Assert.Equal(12, map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
+		Assert.Equal(12, Locked(map));
 		Assert.Equal(3, Count(map, "[light=true]"));
 		Assert.Contains("You(Clone) (-2.03, 1.22)", map);
 	}
@@ -162,7 +168,7 @@ public class GameJobs
 		Assert.Contains("activity: onEvent MoreGame", output);
 		Assert.Contains("activity: onEvent ShowLeaderBoard", output);
 		string map = Run.Screens(output)[0];
-		Assert.Equal(10, map.Split('\n').Count(l => l.Contains("LevelSelectThume(Clone)") && l.Contains("collider off")));
+		Assert.Equal(10, Locked(map));
 		Assert.Equal(6, Count(map, "[light=true]"));
 		PlayerPrefs.Open(prefs);
 		Assert.Equal(500, PlayerPrefs.GetInt("HIGHSCORES"));

@@ -11,15 +11,16 @@ using Xunit;
 public class IphoneRules
 {
 	/// <summary>A fresh world and fresh game statics on iPhone; the server URL has nothing behind it.</summary>
-	static void Reset()
+	static StringWriter Reset()
 	{
-		Run.Fresh();
+		StringWriter output = Run.Fresh();
 		GameConfig.init();
 		LevelConfig.init();
 		GameData.Platform = GameConfig.IPHONE;
 		GameData.ServerHost = "http://127.0.0.1:" + Run.FreePort() + "/";
 		GameData.levelStarAry = new ArrayList(new int[LevelConfig.total_level]);
 		GameData.levelScoreAry = new ArrayList(new int[LevelConfig.total_level]);
+		return output;
 	}
 
 	/// <summary>The page's popup after asking a new page for the rate (or the recommended-app) popup.</summary>
@@ -117,36 +118,27 @@ public class IphoneRules
 	[Fact]
 	public void ServerErrorsApplyNothingButTheRateId()
 	{
-		Reset();
+		StringWriter output = Reset();
 		var phone = new GameObject("IphoneInterface").AddComponent<IphoneInterface>();
 		GameData.GameInterface = phone;
 		int updates = 0;
 		phone.addEventListener("Event_UpdateComplete", e => updates++);
-		var output = new StringWriter();
-		Player.Out = output;
-		try
-		{
-			// No server at the URL.
-			phone.RequestGameData();
-			phone.UpdateOnlineConfig();
-			phone.SaveLeveStarAndScore(1, IphoneJobs.Levels(3), IphoneJobs.Levels(0));
-			Player.Command("wait 0.1");
-			Assert.Equal("", GameData.RateAppId + GameData.tujian_appId + PlayerPrefs.GetString("levelStarString"));
-			Assert.Equal(0, updates);
-			// error_type 2: the server holds nothing for this phone, but it names the rate id.
-			using Server s = Server.Start(Run.FreePort());
-			GameData.ServerHost = s.Url;
-			phone.RequestGameData();
-			Player.Command("wait 0.1");
-			Assert.Equal("123456789", GameData.RateAppId);
-			Assert.Equal("123456789", PlayerPrefs.GetString("RateAppId"));
-			Assert.Equal("", PlayerPrefs.GetString("levelStarString") + PlayerPrefs.GetString("levelScoreString"));
-			Assert.Equal(0, GameData.HIGHSCORE + GameData.SubmitHighScore + (int)GameData.levelStarAry[0]);
-			Assert.DoesNotContain("Exception", output.ToString());
-		}
-		finally
-		{
-			Player.Out = Console.Out;
-		}
+		// No server at the URL.
+		phone.RequestGameData();
+		phone.UpdateOnlineConfig();
+		phone.SaveLeveStarAndScore(1, IphoneJobs.Levels(3), IphoneJobs.Levels(0));
+		Player.Command("wait 0.1");
+		Assert.Equal("", GameData.RateAppId + GameData.tujian_appId + PlayerPrefs.GetString("levelStarString"));
+		Assert.Equal(0, updates);
+		// error_type 2: the server holds nothing for this phone, but it names the rate id.
+		using Server s = Server.Start(Run.FreePort());
+		GameData.ServerHost = s.Url;
+		phone.RequestGameData();
+		Player.Command("wait 0.1");
+		Assert.Equal("123456789", GameData.RateAppId);
+		Assert.Equal("123456789", PlayerPrefs.GetString("RateAppId"));
+		Assert.Equal("", PlayerPrefs.GetString("levelStarString") + PlayerPrefs.GetString("levelScoreString"));
+		Assert.Equal(0, GameData.HIGHSCORE + GameData.SubmitHighScore + (int)GameData.levelStarAry[0]);
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 }
