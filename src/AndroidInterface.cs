@@ -24,8 +24,7 @@ public class AndroidInterface : PhoneInterface {
                 this.name = "AndroidManager";
                 if (!GameData.IsDebug)
                 {
-                    // In debug mode activity stays null, so calls below without an IsDebug check
-                    // throw.
+                    // In debug mode activity stays null.
                     AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
                     activity = jc.GetStatic<AndroidJavaObject>("currentActivity");
@@ -96,8 +95,10 @@ public class AndroidInterface : PhoneInterface {
                 {
                     init();
                 }
-                // No IsDebug check here; in debug mode activity is null and this throws.
-                activity.Call("onEvent", (object[])strArr);
+                if (!GameData.IsDebug)
+                {
+                    activity.Call("onEvent", (object[])strArr);
+                }
             }
         }
 
@@ -176,8 +177,10 @@ public class AndroidInterface : PhoneInterface {
             {
                 init();
             }
-            // No IsDebug check; in debug mode this throws on the null activity.
-            activity.Call("onEvent", (object[])strArr);
+            if (!GameData.IsDebug)
+            {
+                activity.Call("onEvent", (object[])strArr);
+            }
         }
 
         public void ShowFeedBack()
@@ -187,8 +190,10 @@ public class AndroidInterface : PhoneInterface {
             {
                 init();
             }
-            // No IsDebug check; in debug mode this throws on the null activity.
-            activity.Call("onEvent", (object[])strArr);
+            if (!GameData.IsDebug)
+            {
+                activity.Call("onEvent", (object[])strArr);
+            }
         }
 
         public void ShowFaceBook()
@@ -198,7 +203,10 @@ public class AndroidInterface : PhoneInterface {
             {
                 init();
             }
-            activity.Call("onEvent", (object[])strArr);
+            if (!GameData.IsDebug)
+            {
+                activity.Call("onEvent", (object[])strArr);
+            }
         }
 
         public void ShowTwitter()
@@ -208,7 +216,10 @@ public class AndroidInterface : PhoneInterface {
             {
                 init();
             }
-            activity.Call("onEvent", (object[])strArr);
+            if (!GameData.IsDebug)
+            {
+                activity.Call("onEvent", (object[])strArr);
+            }
         }
 
         public void ShowShare()
@@ -218,7 +229,10 @@ public class AndroidInterface : PhoneInterface {
             {
                 init();
             }
-            activity.Call("onEvent", (object[])strArr);
+            if (!GameData.IsDebug)
+            {
+                activity.Call("onEvent", (object[])strArr);
+            }
         }
 
         public void ShowInterstitial()

@@ -113,12 +113,11 @@ public class BaseSprite : MonoBehaviour {
                     this.gameObject.collider2D.enabled = true;
                 }
             }else {
-                // If alpha is already 0, the collider is left unchanged.
                 if(_alpha!=0) {
                     alpha = 0;
-                    if(this.gameObject.collider2D!=null) {
-                        this.gameObject.collider2D.enabled = false;
-                    }
+                }
+                if(this.gameObject.collider2D!=null) {
+                    this.gameObject.collider2D.enabled = false;
                 }
             }
         }

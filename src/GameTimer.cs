@@ -68,6 +68,7 @@ public class GameTimer : BaseSprite {
 		
 		this.allTime = allTime;
 		_isPause = false;
+		TimeOver = false;
 		
 		onEnterFrame("updateBar");
 		UpdateTimer.ClearInterval();

@@ -223,6 +223,7 @@ public class IntervalTimer : MonoBehaviour {
 		LastTime = 0;
 		DelayTime = 0;
 		Running = false;
+		Pause = false;
 		updateHandle = null;
 		updatePara=null;
 		updatetarget = null;

@@ -111,6 +111,7 @@ public class LevelPage : PageInterface
 	/// </summary>
 	private void flipPage (string type)
 	{
+		flipReady = false;
 		beforepageObject = curentpageObject;
 		curentpageObject = null;
 		BeforeSelectObj_ary = SelectObj_ary;
@@ -380,6 +381,7 @@ public class LevelPage : PageInterface
 		}
 		flipPrev.removeEventListener (Event.EVENT_MOUSE_UP, PrevPageHandle);
 		flipNext.removeEventListener (Event.EVENT_MOUSE_UP, NextPageHandle);
+		LevelMenu.removeEventListener (Event.EVENT_MOUSE_UP, levelMenuHandle);
 		base.Dispose ();
 		Destroy (gameObject);
 	}	

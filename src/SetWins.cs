@@ -15,6 +15,7 @@ public class SetWins : WindowsBase {
     public void init()
     {
         SoundOk.SetActive(GameData.sound);
+        MusicOk.SetActive(GameData.music);
         // Close is disabled during the opening animation and enabled again in WindowsIn.
         Close.gameObject.collider2D.enabled= false;
         base.init ();

@@ -65,7 +65,7 @@ public class TipWIndowsScript : WindowsBase {
 			float tipX = TipInfo.transform.position.x;
 			float tipY = Arrow_Obj.transform.position.y + arrow_height / 100 + buttom_height/100+center_H/2/100;
 			// Rotates the arrow to point from the tip box towards the target.
-			float Ros = Mathf.Atan2(Arrow_Obj.transform.position.y - TipInfo.transform.position.y,Arrow_Obj.transform.position.x - TipInfo.transform.position.x) * 180 / Mathf.PI;
+			float Ros = Mathf.Atan2(Arrow_Obj.transform.position.y - tipY,Arrow_Obj.transform.position.x - tipX) * 180 / Mathf.PI;
 			Arrow_Obj.transform.eulerAngles = new Vector3(0,0,Ros);
 			TipInfo.transform.position = new Vector3(tipX,tipY,0);
 		}
@@ -74,7 +74,7 @@ public class TipWIndowsScript : WindowsBase {
 			Arrow_Obj.transform.position = new Vector3((float)Para["x"], (float)Para["y"],0);
 			float tipX = TipInfo.transform.position.x;
 			float tipY = Arrow_Obj.transform.position.y - arrow_height / 100 - top_height/100-center_H/2/100;
-			float Ros = Mathf.Atan2(Arrow_Obj.transform.position.y - TipInfo.transform.position.y,Arrow_Obj.transform.position.x - TipInfo.transform.position.x) * 180 / Mathf.PI;
+			float Ros = Mathf.Atan2(Arrow_Obj.transform.position.y - tipY,Arrow_Obj.transform.position.x - tipX) * 180 / Mathf.PI;
 			Arrow_Obj.transform.eulerAngles = new Vector3(0,0,Ros);
 			TipInfo.transform.position = new Vector3(tipX,tipY,0);
 		}

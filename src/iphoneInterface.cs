@@ -138,7 +138,7 @@ public class IphoneInterface : PhoneInterface {
     
     private IEnumerator GET () {
         string url = GameData.ServerHost + "app_request.php?";
-        url += "appId=" + GameData.appId + "&phoneType=iphone&phoneId=" + GameData.Phone_UUID + "&Ratio=" + GameData.PhoneRatio + "&PName=" + GameData.Phone_Name;
+        url += "appId=" + GameData.appId + "&phoneType=iphone&phoneId=" + GameData.Phone_UUID + "&Ratio=" + GameData.PhoneRatio + "&PName=" + System.Uri.EscapeDataString(GameData.Phone_Name);
         
         if (GameData.IsDebug) {
             print ("===RequestGameData===================================" + url);
@@ -370,18 +370,18 @@ public class IphoneInterface : PhoneInterface {
             
             if (GameData.IsDebug) {
                 print ("error :" + getData.error);
-                UpdateEvent temp_data = new UpdateEvent ("error", 1);
-                dispatch ("Event_UpdateComplete", temp_data);
             }
+            UpdateEvent temp_data = new UpdateEvent ("error", 1);
+            dispatch ("Event_UpdateComplete", temp_data);
             
             yield break;
         } else if (getData.text == string.Empty) {
             
             if (GameData.IsDebug) {
                 print ("error============================");
-                UpdateEvent temp_data = new UpdateEvent ("error", 1);
-                dispatch ("Event_UpdateComplete", temp_data);
             }
+            UpdateEvent temp_data = new UpdateEvent ("error", 1);
+            dispatch ("Event_UpdateComplete", temp_data);
             yield break;
         } else {
             
@@ -446,7 +446,7 @@ public class IphoneInterface : PhoneInterface {
                         }
                         // IAd_Unit is optional in the reply; an empty value keeps the current
                         // unit.
-                        if (data["IAd_Unit"] != null) {
+                        if (data.ContainsKey("IAd_Unit") && data["IAd_Unit"] != null) {
                             string IAd_unit = (string)data["IAd_Unit"];
                             if (IAd_unit != null && !IAd_unit.Equals(string.Empty) && !IAd_unit.Equals(GameData.IAd_Unit)){
                                 GameData.IAd_Unit = IAd_unit;
