@@ -16,7 +16,7 @@ public class TimerReceiver : MonoBehaviour
 	void Done(Hashtable p) { Calls.Add("done " + p["N"]); }
 }
 
-/// <summary>The rules the test screens rest on: events and IntervalTimer's schedules (in-process).</summary>
+/// <summary>The rules the test screens rest on: events, IntervalTimer's schedules and the tip's arrow (in-process).</summary>
 public class EventRules
 {
 	[Fact]
@@ -105,5 +105,23 @@ public class EventRules
 		Assert.InRange(r.Percents.Last(), 0.9f, 0.999f);
 		Player.Command("wait 1");
 		Assert.Single(r.Calls);
+	}
+
+	[Fact]
+	public void TheTipArrowPointsFromTheMovedTipToItsSpot()
+	{
+		Player.Reset(0);
+		TestScenes.Build("tips");
+		TipEx tips = Player.Find("TipEx").GetComponent<TipEx>();
+		// A spot near the top puts the tip below it; near the bottom, above it.
+		foreach (float y in new[] { 2f, -2f })
+		{
+			tips.ShowTip(new Hashtable { { "N", 0 }, { "x", 1f }, { "y", y } });
+			Player.Command("wait 0.1");
+			Transform arrow = Player.Find("Arrow(Clone)").transform;
+			Vector3 from = Player.Find("TipInfo").transform.position;
+			float angle = Mathf.Atan2(arrow.position.y - from.y, arrow.position.x - from.x) * 180 / Mathf.PI;
+			Assert.Equal((angle + 360) % 360, arrow.eulerAngles.z, 3);
+		}
 	}
 }

@@ -40,7 +40,7 @@ public class GameJobs
 	public void G2_SettingsMuteAndUnmute()
 	{
 		string output = Run.Game(Run.NewPrefs(), Open, "click SetButton", "wait 1", "click SoundSelect", "click MusicSelect",
-			"click MusicSelect", "screen", "click SetWins/Close", "wait 1", "screen");
+			"click MusicSelect", "screen", "click MusicSelect", "click SetWins/Close", "wait 1", "screen", "click SetButton", "wait 1", "screen");
 		Assert.Contains("sound SoundManage: mute", output);
 		Assert.Contains("sound MusicManage: mute", output);
 		Assert.Contains("sound MusicManage: unmute", output);
@@ -48,7 +48,9 @@ public class GameJobs
 		Assert.Contains("SetWins(Clone)", open);
 		Assert.DoesNotContain("SoundOk", open);
 		Assert.Contains("MusicOk", open);
-		Assert.DoesNotContain(Run.LastScreen(output), l => l.Contains("SetWins"));
+		Assert.DoesNotContain("SetWins", Run.Screens(output)[1]);
+		// Reopened with both muted: neither tick shows.
+		Assert.DoesNotContain(Run.LastScreen(output), l => l.Contains("Ok"));
 	}
 
 	[Fact]
@@ -56,8 +58,9 @@ public class GameJobs
 	{
 		// The current level's thumbnail pulses every 1.5 s: 32 looks over 1.6 s catch it scaled.
 		string[] pulse = Enumerable.Repeat(new[] { "wait 0.05", "screen" }, 32).SelectMany(l => l).ToArray();
+		// A flip tapped during the half-second slide is ignored.
 		string output = Run.Game(Run.NewPrefs(), new[] { Open, "click PlayButton", "wait 1", "screen" }.Concat(pulse).Concat(new[] {
-			"click flipNext", "wait 1", "screen", "click flipPrev", "wait 1", "screen", "click LevelMenu", "wait 1", "screen" }).ToArray());
+			"click flipNext", "wait 0.2", "click flipPrev", "wait 1", "screen", "click flipPrev", "wait 1", "screen", "click LevelMenu", "wait 1", "screen" }).ToArray());
 		string[] all = Run.Screens(output);
 		Assert.Contains(all.Skip(1).Take(32), sc => sc.Contains("LevelSelectThume(Clone) (-2.59, 0.06) scale"));
 		string[] s = all.Take(1).Concat(all.Skip(33)).ToArray();

@@ -18,8 +18,8 @@ public class GameRules
 		Assert.Equal(4, Run.LastScreen(output).Count(l => l.Contains("Quan(Clone)")));
 	}
 
-	[Fact]
-	public void StarsComeFromTheTimeLeft()
+	/// <summary>A level's clock, ready to start.</summary>
+	static GameTimer NewTimer()
 	{
 		Run.Fresh();
 		GameObject g = new GameObject("GameTimer");
@@ -31,6 +31,13 @@ public class GameRules
 		timer.Star2 = new GameObject("Star2").AddComponent<Animator>();
 		timer.Star3 = new GameObject("Star3").AddComponent<Animator>();
 		timer.init();
+		return timer;
+	}
+
+	[Fact]
+	public void StarsComeFromTheTimeLeft()
+	{
+		GameTimer timer = NewTimer();
 		timer.start(60, 1000, 60);
 		// Each tick takes a second off: 60 -> 59 leaves 59/60 > 0.6.
 		Player.Command("wait 1.1");
@@ -47,6 +54,24 @@ public class GameRules
 		Player.Command("wait 1");
 		Assert.Equal(3, timer.getStarNum());
 		Assert.True(timer.Star3.GetBool("Light"));
+	}
+
+	[Fact]
+	public void ARestartedClockCountsDownAndResumesAfterAPause()
+	{
+		GameTimer timer = NewTimer();
+		// Restarted after the bar was run to zero, and again while paused.
+		timer.TimerPerToZero();
+		timer.start(60, 1000, 60);
+		timer.pause();
+		timer.start(60, 1000, 60);
+		Player.Command("wait 1.1");
+		Assert.Equal(59, timer.getLefTime());
+		timer.pause();
+		Player.Command("wait 2");
+		timer.unPause();
+		Player.Command("wait 1");
+		Assert.Equal(58, timer.getLefTime());
 	}
 
 	[Fact]

@@ -91,6 +91,11 @@ public class IphoneJobs
 		string saved = File.ReadAllText(prefs);
 		foreach (string kept in new[] { "i\tupdateVersion\t1", "s\ttujian_icon\ttuijian.png", "s\ttujian_appId\t987654321", "i\ttuijian_Rate\t10" })
 			Assert.Contains(kept, saved);
+		// IAd_Unit is optional in the reply.
+		string settings = Run.NewPrefs();
+		File.WriteAllText(settings, File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "settings.json")).Replace(",\"IAd_Unit\":\"\"", ""));
+		using Server without = Server.Start(Run.FreePort(), settings);
+		Game(without, Run.NewPrefs(), 0, "wait 1");
 	}
 
 	[Fact]

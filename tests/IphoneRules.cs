@@ -129,7 +129,7 @@ public class IphoneRules
 		phone.SaveLeveStarAndScore(1, IphoneJobs.Levels(3), IphoneJobs.Levels(0));
 		Player.Command("wait 0.1");
 		Assert.Equal("", GameData.RateAppId + GameData.tujian_appId + PlayerPrefs.GetString("levelStarString"));
-		Assert.Equal(0, updates);
+		Assert.Equal(1, updates); // the failure is still reported
 		// error_type 2: the server holds nothing for this phone, but it names the rate id.
 		using Server s = Server.Start(Run.FreePort());
 		GameData.ServerHost = s.Url;
