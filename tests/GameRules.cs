@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the game's jobs rest on.</summary>
+/// <summary>The rules the game rests on.</summary>
 public class GameRules
 {
 	[Fact]

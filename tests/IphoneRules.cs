@@ -6,7 +6,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The iPhone rules the jobs rest on, in-process: the popup gates, the batch of five
+/// <summary>The iPhone rules the game rests on, in-process: the popup gates, the batch of five
 /// uploads, the server's error answers.</summary>
 public class IphoneRules
 {
@@ -107,11 +107,11 @@ public class IphoneRules
 		int[][] wins = { new[] { 1, 1 }, new[] { 1, 1 }, new[] { 1, 2 }, new[] { 2, 3 }, new[] { 3, 1 }, new[] { 1, 3 } };
 		foreach (int[] w in wins)
 		{
-			Assert.Contains("\"error\"", IphoneJobs.Saved(s));
+			Assert.Contains("\"error\"", IphoneRuns.Saved(s));
 			GameData.SaveLeveStarAndScore(w[0], w[1], 0);
 			Player.Command("wait 0.1");
 		}
-		Assert.Contains("\"LevelStarString\":\"" + IphoneJobs.Levels(3, 3, 1) + "\"", IphoneJobs.Saved(s));
+		Assert.Contains("\"LevelStarString\":\"" + IphoneRuns.Levels(3, 3, 1) + "\"", IphoneRuns.Saved(s));
 		Assert.False(GameData.CanSubmitToServer);
 	}
 
@@ -126,7 +126,7 @@ public class IphoneRules
 		// No server at the URL.
 		phone.RequestGameData();
 		phone.UpdateOnlineConfig();
-		phone.SaveLeveStarAndScore(1, IphoneJobs.Levels(3), IphoneJobs.Levels(0));
+		phone.SaveLeveStarAndScore(1, IphoneRuns.Levels(3), IphoneRuns.Levels(0));
 		Player.Command("wait 0.1");
 		Assert.Equal("", GameData.RateAppId + GameData.tujian_appId + PlayerPrefs.GetString("levelStarString"));
 		Assert.Equal(1, updates); // the failure is still reported

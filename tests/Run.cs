@@ -8,7 +8,7 @@ using System.Reflection;
 using System.Net.Sockets;
 using Xunit;
 
-// The jobs run the start as a user does, one process a run; the rule tests share the process's
+// The runs start the game as a user does, one process a run; the rule tests share the process's
 // static game state, so nothing runs in parallel.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 

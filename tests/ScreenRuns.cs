@@ -3,8 +3,8 @@ using System.Globalization;
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs D1 to D5: the test screens, their buttons pressed as a user presses them.</summary>
-public class ScreenJobs
+/// <summary>The test screens, their buttons pressed as a user presses them.</summary>
+public class ScreenRuns
 {
 
 	/// <summary>The world positions of the objects NAME in a screen.</summary>
@@ -18,7 +18,7 @@ public class ScreenJobs
 	}
 
 	[Fact]
-	public void D1_EffectsShowAndGo()
+	public void EffectsShowAndGo()
 	{
 		string[] s = Run.Screens(Run.Start(string.Join("\n",
 			"gui Test Exp1", "wait 0.1", "screen", "wait 1.5", "screen",
@@ -49,7 +49,7 @@ public class ScreenJobs
 	}
 
 	[Fact]
-	public void D2_EventsReachTheirHandlersOnce()
+	public void EventsReachTheirHandlersOnce()
 	{
 		string output = Run.Start("gui Test Event_1\ngui Test Event_2\n", "events");
 		Assert.Equal(new[] { "Event_1_handle_string", "Event_1_handle_int", "Event_2_handle_string_data==100=====JANE DOE" },
@@ -57,7 +57,7 @@ public class ScreenJobs
 	}
 
 	[Fact]
-	public void D3_ScoresAndCoinsPopFlyAndGo()
+	public void ScoresAndCoinsPopFlyAndGo()
 	{
 		string[] s = Run.Screens(Run.Start(string.Join("\n",
 			"gui PopScore Test1", "wait 0.1", "screen", "wait 1.5", "screen",
@@ -78,7 +78,7 @@ public class ScreenJobs
 	}
 
 	[Fact]
-	public void D4_TrailRunsToItsEndThenGoes()
+	public void TrailRunsToItsEndThenGoes()
 	{
 		string[] s = Run.Screens(Run.Start("gui trailLine1\nwait 0.5\nscreen\nwait 0.6\nscreen\nwait 0.5\nscreen\n", "trail"));
 		float[] mid = Where(s[0], "TrailLine_style(Clone)").Single();
@@ -89,7 +89,7 @@ public class ScreenJobs
 	}
 
 	[Fact]
-	public void D5_TipOpensAfterASecondAndCloses()
+	public void TipOpensAfterASecondAndCloses()
 	{
 		string[] s = Run.Screens(Run.Start("wait 0.9\nscreen\nwait 0.2\nscreen\nclick CloseButton\nscreen\n", "tips"));
 		Assert.DoesNotContain("TipWindows", s[0]);

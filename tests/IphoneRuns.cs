@@ -5,9 +5,9 @@ using System.Net.Http;
 using GameServer;
 using Xunit;
 
-/// <summary>Jobs I1 to I7: the game on iPhone, run from the start as a user runs it, against the
+/// <summary>The game on iPhone, run from the start as a user runs it, against the
 /// game server stand-in started here. Popups hang on Random rolls: the seeds are named where used.</summary>
-public class IphoneJobs
+public class IphoneRuns
 {
 	public static string Game(Server s, string prefs, int seed, params string[] lines)
 	{
@@ -56,7 +56,7 @@ public class IphoneJobs
 	static readonly string[] Pause = { "wait 1", "click PlayButton", "wait 2", "click LevelSelectThume", "wait 2", "click PauseButtom", "wait 2" };
 
 	[Fact]
-	public void I1_FirstLaunchAppliesTheServersProgressAndRateId()
+	public void FirstLaunchAppliesTheServersProgressAndRateId()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		Post(s, Levels(3, 2), Levels(100, 50));
@@ -72,7 +72,7 @@ public class IphoneJobs
 	}
 
 	[Fact]
-	public void I2_ProgressIsPostedAfterFiveStarsAndOnPauseWhenFlagged()
+	public void ProgressIsPostedAfterFiveStarsAndOnPauseWhenFlagged()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		var log = new StringWriter();
@@ -83,7 +83,7 @@ public class IphoneJobs
 	}
 
 	[Fact]
-	public void I3_OnlineConfigIsStored()
+	public void OnlineConfigIsStored()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		string prefs = Run.NewPrefs();
@@ -99,7 +99,7 @@ public class IphoneJobs
 	}
 
 	[Fact]
-	public void I4_RatePopupOnTheSecondLaunch()
+	public void RatePopupOnTheSecondLaunch()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		string prefs = Run.NewPrefs(), copy = Run.NewPrefs();
@@ -118,7 +118,7 @@ public class IphoneJobs
 	}
 
 	[Fact]
-	public void I5_RecommendedAppPopupOnTheThirdLaunch()
+	public void RecommendedAppPopupOnTheThirdLaunch()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		var log = new StringWriter();
@@ -134,7 +134,7 @@ public class IphoneJobs
 	}
 
 	[Fact]
-	public void I6_GameCenterBoardAndBestScore()
+	public void GameCenterBoardAndBestScore()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		Post(s, Levels(3, 3), Levels(100, 50));
@@ -144,7 +144,7 @@ public class IphoneJobs
 	}
 
 	[Fact]
-	public void I7_MoreGamesOpensTheStoreList()
+	public void MoreGamesOpensTheStoreList()
 	{
 		using Server s = Server.Start(Run.FreePort());
 		Assert.Contains("ios: _showAllAppaleShop test", Game(s, Run.NewPrefs(), 0, "wait 1", "send MenuPage MoreHandle"));

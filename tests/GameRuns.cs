@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs G1 to G7: the game on Android, run from the start as a user runs it.</summary>
-public class GameJobs
+/// <summary>The game on Android, run from the start as a user runs it.</summary>
+public class GameRuns
 {
 	const string Open = "wait 1";
 	static readonly string[] ToLevel1 = { Open, "click PlayButton", "wait 1", "click LevelSelectThume", "wait 1" };
@@ -24,7 +24,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G1_StartShowsTheMenuAndTheSignInTopUp()
+	public void StartShowsTheMenuAndTheSignInTopUp()
 	{
 		string output = Run.Game(Run.NewPrefs(), Open, "screen", "click Sign/Close", "wait 1", "screen");
 		Assert.Contains("activity: onEvent RequestGameData", output);
@@ -37,7 +37,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G2_SettingsMuteAndUnmute()
+	public void SettingsMuteAndUnmute()
 	{
 		string output = Run.Game(Run.NewPrefs(), Open, "click SetButton", "wait 1", "click SoundSelect", "click MusicSelect",
 			"click MusicSelect", "screen", "click MusicSelect", "click SetWins/Close", "wait 1", "screen", "click SetButton", "wait 1", "screen");
@@ -54,7 +54,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G3_LevelMapPagesAndBackToTheMenu()
+	public void LevelMapPagesAndBackToTheMenu()
 	{
 		// The current level's thumbnail pulses every 1.5 s: 32 looks over 1.6 s catch it scaled.
 		string[] pulse = Enumerable.Repeat(new[] { "wait 0.05", "screen" }, 32).SelectMany(l => l).ToArray();
@@ -79,7 +79,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G4_FindAllDifferencesInEitherPictureWinsSavesAndUnlocks()
+	public void FindAllDifferencesInEitherPictureWinsSavesAndUnlocks()
 	{
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(Win1).Concat(new[] { "screen", "click Next", "wait 1", "screen" }).ToArray());
 		Assert.Equal(5, Count(output, "play RightClip"));
@@ -94,7 +94,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G4_MissesCostFourSecondsEach()
+	public void MissesCostFourSecondsEach()
 	{
 		// Five misses cost 20 of the level's 60 seconds: the clock runs out within 42 more.
 		string miss = Run.Tap(300, 300);
@@ -105,7 +105,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G4_HintRingsAPairAndTheTimeItemAddsTenSeconds()
+	public void HintRingsAPairAndTheTimeItemAddsTenSeconds()
 	{
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "click SearchButtom", "wait 1", "screen",
 			"wait 25", "click TimeButtom", "wait 2", "wait 40", "screen" }).ToArray());
@@ -118,7 +118,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G4_PauseThenResumeOrLeave()
+	public void PauseThenResumeOrLeave()
 	{
 		string output = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "click PauseButtom", "wait 1", "screen", "click Resume", "wait 1", "screen",
 			"click PauseButtom", "wait 1", "click Pausewins/Menu", "wait 1", "screen" }).ToArray());
@@ -131,7 +131,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G4_TimeOutThenBackToTheMapOrTheMenu()
+	public void TimeOutThenBackToTheMapOrTheMenu()
 	{
 		string back = Run.Game(Run.NewPrefs(), ToLevel1.Concat(new[] { "wait 62", "screen", "click GameOver/Back", "wait 1", "screen" }).ToArray());
 		Assert.Contains("play GameOverClip", back);
@@ -142,7 +142,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G5_ProgressStaysForTheNextLaunchAndTheYouIconWalks()
+	public void ProgressStaysForTheNextLaunchAndTheYouIconWalks()
 	{
 		string prefs = Run.NewPrefs();
 		string first = Run.Game(prefs, ToLevel1.Concat(Win1).Concat(new[] { "click Next", "wait 1", "screen", "wait 3", "screen" }).ToArray());
@@ -158,7 +158,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G6_AndroidRequestsAndReplies()
+	public void AndroidRequestsAndReplies()
 	{
 		string stars = "3|2|1" + string.Concat(Enumerable.Repeat("|0", 52));
 		string prefs = Run.NewPrefs();
@@ -179,7 +179,7 @@ public class GameJobs
 	}
 
 	[Fact]
-	public void G7_FromTheFifthUnverifiedLaunchTheGameIsLocked()
+	public void FromTheFifthUnverifiedLaunchTheGameIsLocked()
 	{
 		string prefs = Run.NewPrefs();
 		for (int i = 0; i < 4; i++) Assert.DoesNotContain("LockView", Run.Game(prefs, Open, "screen"));
