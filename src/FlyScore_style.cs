@@ -22,7 +22,7 @@ public class FlyScore_style : Sprite
 
     }
 
-    public void init(int score, UnityEngine.Vector3 b_pos, UnityEngine.Vector3 e_pos, System.Collections.Hashtable Para2)
+    public void init(int score, UnityEngine.Vector3 b_pos, UnityEngine.Vector3 e_pos, System.Collections.Hashtable Para)
     {
         Score = score;
         Txt.init();
@@ -30,16 +30,16 @@ public class FlyScore_style : Sprite
         UnityEngine.Vector3 vector = b_pos;
         UnityEngine.Vector3 vector2 = e_pos;
         float maxTime = 1f;
-        if (Para2.ContainsKey("maxTime"))
+        if (Para.ContainsKey("maxTime"))
         {
-            maxTime = (float)Para2["maxTime"];
+            maxTime = (float)Para["maxTime"];
         }
         float speed = 4f;
         float angleRange = 2f;
         float delay = 0f;
-        if (Para2.ContainsKey("delay"))
+        if (Para.ContainsKey("delay"))
         {
-            delay = (float)Para2["delay"];
+            delay = (float)Para["delay"];
         }
         float ctrlFactorX = 1.02f;
         float ctrlFactorY = 1.04f;

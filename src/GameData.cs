@@ -545,8 +545,8 @@ public class GameData : MonoBehaviour {
 	{
 		if(Platform==GameConfig.IPHONE)
 		{
-		string str=string.Empty;
-		string str1=string.Empty;
+		string starStr=string.Empty;
+		string scoreStr=string.Empty;
 		
 		//Save Score
 		if((int)levelScoreAry[lev-1]<sco||(int)levelScoreAry[lev-1]==0)
@@ -555,12 +555,12 @@ public class GameData : MonoBehaviour {
 			levelScoreAry[lev-1]=sco;
 			for(int i=0;i<LevelConfig.total_level;i++){
 				if(i==LevelConfig.total_level-1){
-					str1=str1+levelScoreAry[i];
+					scoreStr=scoreStr+levelScoreAry[i];
 				}else{
-					str1=str1+levelScoreAry[i]+"|";
+					scoreStr=scoreStr+levelScoreAry[i]+"|";
 				}
 			}
-			PlayerPrefs.SetString("levelScoreString",str1);
+			PlayerPrefs.SetString("levelScoreString",scoreStr);
 			saveHighSore();
 		}
 		
@@ -580,12 +580,12 @@ public class GameData : MonoBehaviour {
 			levelStarAry[lev-1]=strNum;
 			for(int i=0;i<LevelConfig.total_level;i++){
 				if(i==LevelConfig.total_level-1){
-					str=str+levelStarAry[i];
+					starStr=starStr+levelStarAry[i];
 				}else{
-					str=str+levelStarAry[i]+"|";
+					starStr=starStr+levelStarAry[i]+"|";
 				}
 			}
-			PlayerPrefs.SetString("levelStarString",str);
+			PlayerPrefs.SetString("levelStarString",starStr);
 			
 			
 			SaveTims++;
@@ -605,28 +605,28 @@ public class GameData : MonoBehaviour {
 	{
 		CanSubmitToServer=false;
 		SaveTims=0;
-		string str=string.Empty;
-		string str1=string.Empty;
-		if(str.Equals(string.Empty)){
+		string starStr=string.Empty;
+		string scoreStr=string.Empty;
+		if(starStr.Equals(string.Empty)){
 			for(int i=0;i<LevelConfig.total_level;i++){
 				if(i==LevelConfig.total_level-1){
-					str=str+levelStarAry[i];
+					starStr=starStr+levelStarAry[i];
 				}else{
-					str=str+levelStarAry[i]+"|";
+					starStr=starStr+levelStarAry[i]+"|";
 				}
 			}
 		}
 		
-		if(str1.Equals(string.Empty)){
+		if(scoreStr.Equals(string.Empty)){
 			for(int i=0;i<LevelConfig.total_level;i++){
 				if(i==LevelConfig.total_level-1){
-					str1=str1+levelScoreAry[i];
+					scoreStr=scoreStr+levelScoreAry[i];
 				}else{
-					str1=str1+levelScoreAry[i]+"|";
+					scoreStr=scoreStr+levelScoreAry[i]+"|";
 				}
 			}
 		}
-		(GameInterface as IphoneInterface).SaveLeveStarAndScore(1, str, str1);
+		(GameInterface as IphoneInterface).SaveLeveStarAndScore(1, starStr, scoreStr);
 	}
 	
 	public static int getScoreOflevel(int lev)

@@ -76,21 +76,21 @@ public class MainPage:PageInterface
 		ChangeBounsSearchNum();
 		// Level ids are 1-based while LevelData is 0-based, so level 1 reads entry 0.
 		ULevelUO uLevelUO = GameConfig.LevelData[levelId - 1] as ULevelUO;
-		string[] array = uLevelUO.DiffPoints.Split(new char[]
+		string[] values = uLevelUO.DiffPoints.Split(new char[]
 		{
 			'|'
 		});
 		// DiffPoints holds four '|'-separated integers per point (x, y, width, height); a count
-		// that is not a multiple of four makes array[i + n] go out of range.
-		for(int i = 0; i < array.Length; i += 4)
+		// that is not a multiple of four makes values[i + n] go out of range.
+		for(int i = 0; i < values.Length; i += 4)
 		{
 			DisPoint disPoint = new DisPoint();
-			disPoint.x = int.Parse(array[i]);
-			disPoint.y = int.Parse(array[i + 1]);
+			disPoint.x = int.Parse(values[i]);
+			disPoint.y = int.Parse(values[i + 1]);
 			// Half sizes are kept so the hit test can use centre plus or minus half; integer
 			// division drops odd pixels, e.g. width 31 gives w2 = 15.
-			disPoint.w2 = int.Parse(array[i + 2]) / 2;
-			disPoint.h2 = int.Parse(array[i + 3]) / 2;
+			disPoint.w2 = int.Parse(values[i + 2]) / 2;
+			disPoint.h2 = int.Parse(values[i + 3]) / 2;
 			PointArray.Add(disPoint);
 		}
 		// Two points form one difference, e.g. 20 parsed points give TotalDiff 10.
@@ -184,20 +184,20 @@ public class MainPage:PageInterface
 				GameConfig.SearchNum--;
 				ChangeBounsSearchNum();
 				PlayerPrefs.SetInt("SearchNum", GameConfig.SearchNum);
-				// Picks a random pair; because the array holds pairs, index num2 * 2 is always the
+				// Picks a random pair; because the array holds pairs, index pair * 2 is always the
 				// first point of a pair.
-				int num = PointArray.Count / 2;
-				int num2 = Random.Range(0, num);
-				int num3 = num2 * 2;
-				int num4 = num3 + 1;
-				DisPoint disPoint = PointArray[num3] as DisPoint;
-				DisPoint disPoint2 = PointArray[num4] as DisPoint;
+				int pairCount = PointArray.Count / 2;
+				int pair = Random.Range(0, pairCount);
+				int firstIndex = pair * 2;
+				int secondIndex = firstIndex + 1;
+				DisPoint firstPoint = PointArray[firstIndex] as DisPoint;
+				DisPoint secondPoint = PointArray[secondIndex] as DisPoint;
 				// Removing both points of the pair keeps the even pairing that the hit test relies
 				// on.
-				PointArray.RemoveRange(num3, 2);
+				PointArray.RemoveRange(firstIndex, 2);
 				IDvalue++;
-				ShowQuanDisAtPos(disPoint.x, disPoint.y);
-				ShowQuanDisAtPos(disPoint2.x, disPoint2.y);
+				ShowQuanDisAtPos(firstPoint.x, firstPoint.y);
+				ShowQuanDisAtPos(secondPoint.x, secondPoint.y);
 				ChangeCurNum(PointArray.Count / 2);
 				// Input is turned back on only while differences remain; otherwise the level ends
 				// here.
@@ -225,44 +225,44 @@ public class MainPage:PageInterface
 	{
 		// Input is off while a tap is handled so a second tap cannot match the same pair again.
 		MouseObj.eventAble = false;
-		Vector3 vector = CoordinateSystem.UnityToFlash(Camera.main.ScreenToWorldPoint(new Vector3(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y, 0f)));
-		float x = vector.x;
-		float y = vector.y;
-		bool flag = false;
-		int num = -1;
+		Vector3 flashPos = CoordinateSystem.UnityToFlash(Camera.main.ScreenToWorldPoint(new Vector3(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y, 0f)));
+		float x = flashPos.x;
+		float y = flashPos.y;
+		bool hit = false;
+		int index = -1;
 		for(int i = 0; i < PointArray.Count; i++)
 		{
 			DisPoint disPoint = PointArray[i] as DisPoint;
 			// Strict bounds, so a tap exactly on a box edge counts as a miss.
 			if(x > (float)(disPoint.x - disPoint.w2) && x < (float)(disPoint.x + disPoint.w2) && y > (float)(disPoint.y - disPoint.h2) && y < (float)(disPoint.y + disPoint.h2))
 			{
-				flag = true;
-				num = i;
+				hit = true;
+				index = i;
 				break;
 			}
 		}
-		if(flag && num != -1)
+		if(hit && index != -1)
 		{
 			Control.Sound.PlaySound(GameConfig.RightClip, 1f, 0f);
-			DisPoint disPoint2 = null;
-			DisPoint disPoint3 = null;
+			DisPoint firstPoint = null;
+			DisPoint secondPoint = null;
 			// An even index is the first point of its pair and an odd index the second, so both
 			// branches remove the same two-point pair.
-			if(num % 2 == 0)
+			if(index % 2 == 0)
 			{
-				disPoint2 = (PointArray[num] as DisPoint);
-				disPoint3 = (PointArray[num + 1] as DisPoint);
-				PointArray.RemoveRange(num, 2);
+				firstPoint = (PointArray[index] as DisPoint);
+				secondPoint = (PointArray[index + 1] as DisPoint);
+				PointArray.RemoveRange(index, 2);
 			}
 			else
 			{
-				disPoint2 = (PointArray[num - 1] as DisPoint);
-				disPoint3 = (PointArray[num] as DisPoint);
-				PointArray.RemoveRange(num - 1, 2);
+				firstPoint = (PointArray[index - 1] as DisPoint);
+				secondPoint = (PointArray[index] as DisPoint);
+				PointArray.RemoveRange(index - 1, 2);
 			}
 			IDvalue++;
-			ShowQuanDisAtPos(disPoint2.x, disPoint2.y);
-			ShowQuanDisAtPos(disPoint3.x, disPoint3.y);
+			ShowQuanDisAtPos(firstPoint.x, firstPoint.y);
+			ShowQuanDisAtPos(secondPoint.x, secondPoint.y);
 			ChangeCurNum(PointArray.Count / 2);
 			if(PointArray.Count > 0)
 			{

@@ -47,10 +47,10 @@ public class MenuPage : PageInterface {
             Para.Add("Type", 3);
             Play_Anim.init(Para);
 
-            bool ServerSign = false;
+            bool ShowSign = false;
 
-            bool Sign1 = false;
-            bool Sign2 = false;
+            bool TimeLow = false;
+            bool SearchLow = false;
 
             int TypeNum = 0;
 
@@ -60,14 +60,14 @@ public class MenuPage : PageInterface {
             {
                 // A stock counts as low below 3, and each top-up adds exactly one item.
                 if (GameConfig.TimeNum < 3)
-                    Sign1 = true;
+                    TimeLow = true;
 
                 if (GameConfig.SearchNum < 3)
-                    Sign2 = true;
+                    SearchLow = true;
 
-                if (Sign1 && Sign2)
+                if (TimeLow && SearchLow)
                 {
-                    ServerSign = true;
+                    ShowSign = true;
                     // When both stocks are low, a coin flip picks which one gets the item.
                     if (Random.Range(0, 2) == 0)
                     {
@@ -84,17 +84,17 @@ public class MenuPage : PageInterface {
                         TypeNum = 2;
                     }
                 }
-                else if (Sign1)
+                else if (TimeLow)
                 {
-                    ServerSign = true;
+                    ShowSign = true;
                     GameConfig.TimeNum++;
                     PlayerPrefs.SetInt("TimeNum", GameConfig.TimeNum);
 
                     TypeNum = 1;
                 }
-                else if (Sign2)
+                else if (SearchLow)
                 {
-                    ServerSign = true;
+                    ShowSign = true;
                     GameConfig.SearchNum++;
                     PlayerPrefs.SetInt("SearchNum", GameConfig.SearchNum);
 
@@ -104,14 +104,14 @@ public class MenuPage : PageInterface {
 
             // The sign-in window and the rate or recommend popup never appear together; without a
             // top-up each has a 5 in 10 chance.
-            if (ServerSign)
+            if (ShowSign)
             {
                 ShowSignInWindows(TypeNum);
             }
             else
             {
-                int Randerddss = Random.Range(0, 10);
-                if (Randerddss < 5)
+                int RandNum = Random.Range(0, 10);
+                if (RandNum < 5)
                 {
                     ShowPopUpRate(false);
                 }

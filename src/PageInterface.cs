@@ -64,33 +64,33 @@ public class PageInterface:AdapteInterface
 				PopupObj = (Popup)Instantiate (PopUp_link);
 				PopupObj.transform.parent = transform;		
 				ArrayList AryPopup = new ArrayList ();
-				poppara tmpqq = new poppara ();
-				tmpqq.type = 0;
-				tmpqq.title_id = 0;
-				AryPopup.Add (tmpqq);
+				poppara title = new poppara ();
+				title.type = 0;
+				title.title_id = 0;
+				AryPopup.Add (title);
 				
-				poppara tmpqq1 = new poppara ();
-				tmpqq1.type = 1;
-				tmpqq1.title_id = 0;
-				AryPopup.Add (tmpqq1);
+				poppara text = new poppara ();
+				text.type = 1;
+				text.title_id = 0;
+				AryPopup.Add (text);
 				
-				poppara tmpqq2 = new poppara ();
-				tmpqq2.type = 2;
-				tmpqq2.title_id = 0;
-				tmpqq2.ButtonName = "like";
-				AryPopup.Add (tmpqq2);
+				poppara like = new poppara ();
+				like.type = 2;
+				like.title_id = 0;
+				like.ButtonName = "like";
+				AryPopup.Add (like);
 				
-				poppara tmpqq3 = new poppara ();
-				tmpqq3.type = 2;
-				tmpqq3.title_id = 1;
-				tmpqq3.ButtonName = "nolike";
-				AryPopup.Add (tmpqq3);
+				poppara noLike = new poppara ();
+				noLike.type = 2;
+				noLike.title_id = 1;
+				noLike.ButtonName = "nolike";
+				AryPopup.Add (noLike);
 				
-				poppara tmpqq4 = new poppara ();
-				tmpqq4.type = 3;
-				tmpqq4.title_id = 2;
-				tmpqq4.ButtonName = "close";
-				AryPopup.Add (tmpqq4);
+				poppara close = new poppara ();
+				close.type = 3;
+				close.title_id = 2;
+				close.ButtonName = "close";
+				AryPopup.Add (close);
 				
 				PopupObj.Game = this;
 				PopupObj.init (AryPopup);
@@ -106,21 +106,21 @@ public class PageInterface:AdapteInterface
 		PopupObj = (Popup)Instantiate (PopUp_link);
 		PopupObj.transform.parent = transform;		
 		ArrayList AryPopup = new ArrayList ();
-		poppara tmpqq = new poppara ();
-		tmpqq.type = 0;
-		tmpqq.title_id = 0;
-		AryPopup.Add (tmpqq);
+		poppara title = new poppara ();
+		title.type = 0;
+		title.title_id = 0;
+		AryPopup.Add (title);
 		
-		poppara tmpqq1 = new poppara ();
-		tmpqq1.type = 1;
-		tmpqq1.title_id = 1;
-		AryPopup.Add (tmpqq1);
+		poppara text = new poppara ();
+		text.type = 1;
+		text.title_id = 1;
+		AryPopup.Add (text);
 		
-		poppara tmpqq4 = new poppara ();
-		tmpqq4.type = 3;
-		tmpqq4.title_id = 2;
-		tmpqq4.ButtonName = "close";
-		AryPopup.Add (tmpqq4);
+		poppara close = new poppara ();
+		close.type = 3;
+		close.title_id = 2;
+		close.ButtonName = "close";
+		AryPopup.Add (close);
 		
 			PopupObj.Game = this;
 			PopupObj.init (AryPopup);
@@ -185,26 +185,26 @@ public class PageInterface:AdapteInterface
 				PopupObj = (Popup)Instantiate (PopUp_link);
 				PopupObj.transform.parent = transform;
 				ArrayList AryPopup = new ArrayList ();
-				poppara tmpqq = new poppara ();
-				tmpqq.type = 0;
-				tmpqq.title_id = 2;
-				AryPopup.Add (tmpqq);
+				poppara title = new poppara ();
+				title.type = 0;
+				title.title_id = 2;
+				AryPopup.Add (title);
 		
-				poppara tmpqq1 = new poppara ();
-				tmpqq1.type = 4;
-				AryPopup.Add (tmpqq1);
+				poppara icon = new poppara ();
+				icon.type = 4;
+				AryPopup.Add (icon);
 		
-				poppara tmpqq2 = new poppara ();
-				tmpqq2.type = 2;
-				tmpqq2.title_id = 3;
-				tmpqq2.ButtonName = "view";
-				AryPopup.Add (tmpqq2);
+				poppara view = new poppara ();
+				view.type = 2;
+				view.title_id = 3;
+				view.ButtonName = "view";
+				AryPopup.Add (view);
 		
-				poppara tmpqq4 = new poppara ();
-				tmpqq4.type = 3;
-				tmpqq4.title_id = 2;
-				tmpqq4.ButtonName = "close";
-				AryPopup.Add (tmpqq4);
+				poppara close = new poppara ();
+				close.type = 3;
+				close.title_id = 2;
+				close.ButtonName = "close";
+				AryPopup.Add (close);
 		
 		
 				PopupObj.Game = this;

@@ -14,10 +14,10 @@ public class Pausewins : WindowsBase {
         base.init ();
 	}
 	protected void WindowsIn(){
-        int Randerddss = Random.Range(0, 10);
+        int RandNum = Random.Range(0, 10);
         // Values 0 to 3 of 0 to 9 give the rate popup a 4 in 10 chance, otherwise the recommend
         // popup.
-        if (Randerddss < 4)
+        if (RandNum < 4)
         {
             Game.ShowPopUpRate(false);
         }

@@ -39,27 +39,27 @@ using UnityEngine;
         public void ShowPopScore1(Vector3 pos,int score)
         {
             // Position is set before init so the effect starts in place.
-            PopScore_style PopScore = (PopScore_style)Instantiate(PopScore_link1);
-            PopScore.transform.parent = this.transform;
-            PopScore.transform.position = new Vector3(pos.x, pos.y, pos.z);
-            PopScore.init(score);
+            PopScore_style popScore = (PopScore_style)Instantiate(PopScore_link1);
+            popScore.transform.parent = this.transform;
+            popScore.transform.position = new Vector3(pos.x, pos.y, pos.z);
+            popScore.init(score);
         }
 
         public void ShowFlyScore1(Vector3 Bpos,Vector3 Epos)
         {
-            FlyScore_style r2n = (FlyScore_style)Instantiate(FlyScore_link);
-            r2n.transform.parent = this.transform;
+            FlyScore_style flyScore = (FlyScore_style)Instantiate(FlyScore_link);
+            flyScore.transform.parent = this.transform;
             Hashtable Tmp = new Hashtable();
             // An empty hash is passed; 40 is the first init argument.
-            r2n.init(40, Bpos, Epos,Tmp);
+            flyScore.init(40, Bpos, Epos,Tmp);
         }
 
         public void ShowPopCoin()
         {
-            FlyCoin regift = (FlyCoin)Instantiate(FlyCoin_link);
-            regift.transform.parent = this.transform;
+            FlyCoin flyCoin = (FlyCoin)Instantiate(FlyCoin_link);
+            flyCoin.transform.parent = this.transform;
             // The "unity" argument and coordinates are passed through to FlyCoin.init as given.
-            regift.init(-200, -200, "unity");
+            flyCoin.init(-200, -200, "unity");
         }
 
 	}

@@ -18,8 +18,8 @@ public class TrailLine_Main : MonoBehaviour {
     }
 
     public void ShowTrailLine1(Vector3 b_pos,Vector3 e_pos) {
-        TrailLine1 Toutu = (TrailLine1)Instantiate(TrailLine_link);
-        Toutu.transform.parent = this.transform;
-        Toutu.init(b_pos, e_pos);
+        TrailLine1 trailLine = (TrailLine1)Instantiate(TrailLine_link);
+        trailLine.transform.parent = this.transform;
+        trailLine.init(b_pos, e_pos);
     }
 }

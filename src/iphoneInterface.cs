@@ -410,9 +410,9 @@ public class IphoneInterface : PhoneInterface {
                     }
                     
                     
-                    int inDds = (int)data["InAdShow"];
-                    if (inDds != GameData.InAdShow) {
-                        GameData.InAdShow = inDds;
+                    int inAdShow = (int)data["InAdShow"];
+                    if (inAdShow != GameData.InAdShow) {
+                        GameData.InAdShow = inAdShow;
                         PlayerPrefs.SetInt("InAdShow", GameData.InAdShow);
                     }
                     
