@@ -58,7 +58,7 @@ public class EventEx : MonoBehaviour {
              */
             EventData tmp = new EventData(100, "JANE DOE");
             // The payload is passed as object and arrives in the handler as CEvent.data.
-            event_1_obj.dispatch(EVENT_2_CLICK_STRING_DATA, (object)tmp);
+            event_1_obj.dispatch(EVENT_2_CLICK_STRING_DATA, tmp);
         }
 
     }

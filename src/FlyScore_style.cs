@@ -27,8 +27,6 @@ public class FlyScore_style : Sprite
         Score = score;
         Txt.init();
         Txt.setNumber(score);
-        UnityEngine.Vector3 vector = b_pos;
-        UnityEngine.Vector3 vector2 = e_pos;
         float maxTime = 1f;
         if (Para.ContainsKey("maxTime"))
         {
@@ -51,7 +49,7 @@ public class FlyScore_style : Sprite
         float angle = UnityEngine.Random.Range(0f, angleRange);
         // Duration scales with distance at 4 units per second of maxTime, clamped to 0.4..maxTime:
         // a distance of 2 gives 0.5 s.
-        float distance = UnityEngine.Mathf.Sqrt((vector2.x - vector.x) * (vector2.x - vector.x) + (vector2.y - vector.y) * (vector2.y - vector.y));
+        float distance = UnityEngine.Mathf.Sqrt((e_pos.x - b_pos.x) * (e_pos.x - b_pos.x) + (e_pos.y - b_pos.y) * (e_pos.y - b_pos.y));
         float duration = maxTime * distance / speed;
         if (duration < 0.4f)
         {
@@ -63,14 +61,14 @@ public class FlyScore_style : Sprite
         }
         // The curve is built in the other coordinate system at a scale of 100 and converted back
         // each frame.
-        float startX = CoordinateSystem.UnityXToFlashX(vector.x * 100f);
-        float startY = CoordinateSystem.UnityYToFlashY(vector.y * 100f);
-        float endX = CoordinateSystem.UnityXToFlashX(vector2.x * 100f);
-        float endY = CoordinateSystem.UnityYToFlashY(vector2.y * 100f);
+        float startX = CoordinateSystem.UnityXToFlashX(b_pos.x * 100f);
+        float startY = CoordinateSystem.UnityYToFlashY(b_pos.y * 100f);
+        float endX = CoordinateSystem.UnityXToFlashX(e_pos.x * 100f);
+        float endY = CoordinateSystem.UnityYToFlashY(e_pos.y * 100f);
         // The control point lies just past the start, on the far side from the end, with a random
         // spread of plus or minus 0.2, so the label bows backward before heading to the target.
-        float ctrlX = (0f - endX + startX) * (ctrlFactorX + UnityEngine.Random.Range(0f - randX, randX)) + endX;
-        float ctrlY = (0f - endY + startY) * (ctrlFactorY + UnityEngine.Random.Range(0f - randY, randY)) + endY;
+        float ctrlX = (-endX + startX) * (ctrlFactorX + UnityEngine.Random.Range(-randX, randX)) + endX;
+        float ctrlY = (-endY + startY) * (ctrlFactorY + UnityEngine.Random.Range(-randY, randY)) + endY;
         spX = new Spline(startX, ctrlX, endX);
         spY = new Spline(startY, ctrlY, endY);
         System.Collections.Hashtable hashtable = new System.Collections.Hashtable();
@@ -133,7 +131,6 @@ public class FlyScore_style : Sprite
         base.gameObject.transform.position = new UnityEngine.Vector3(CoordinateSystem.FlashXToUnityX(x) / 100f, CoordinateSystem.FlashYToUnityY(y) / 100f, 0f);
         base.gameObject.transform.localScale = new UnityEngine.Vector3(MaxScale, MaxScale, MaxScale);
         moving2.Dispose();
-        FlyEvent flyEvent = new FlyEvent(Score);
         // Dispatched before Dispose so listeners receive it while this object still exists.
         dispatch(GameEvent.FLY_SCORE_END, new FlyEvent(Score));
         Dispose();

@@ -316,7 +316,7 @@ public class GameConfig {
 		luo.Images_Id=54;
 		LevelData.Add(luo);
 		// The level count comes from the table size, so adding an entry adds a level.
-		LevelConfig.total_level=(int)LevelData.Count;
+		LevelConfig.total_level=LevelData.Count;
 	}
 	/// <summary>
 	/// Counts seconds within the day plus the month times 30 days. Day of month and year are left
@@ -325,7 +325,6 @@ public class GameConfig {
 	/// </summary>
 	public static int GetTimes(){
 		DateTime currentTime = DateTime.Now;
-		int Times = currentTime.Second+currentTime.Minute*60+currentTime.Hour*3600+currentTime.Month*30*24*3600;
-		return Times;
+		return currentTime.Second+currentTime.Minute*60+currentTime.Hour*3600+currentTime.Month*30*24*3600;
 	}	
 }

@@ -631,13 +631,11 @@ public class GameData : MonoBehaviour {
 	
 	public static int getScoreOflevel(int lev)
 	{
-		int score=(int)levelScoreAry[lev-1];
-		return score;
+		return (int)levelScoreAry[lev-1];
 	}
 	public static int getStarOfLevel(int lev)
 	{
-		int star=(int)levelStarAry[lev-1];
-		return star;
+		return (int)levelStarAry[lev-1];
 	}
 	
 	//saveHighSore

@@ -103,7 +103,7 @@ public class MainPage:PageInterface
 		this.Img.transform.parent = base.transform;
 		MouseObj.eventAble = true;
 		// Starts the countdown from the level's time limit, which defaults to 60 seconds.
-		gameTimer.start((float)uLevelUO.times, 1000f, (float)uLevelUO.times);
+		gameTimer.start(uLevelUO.times, 1000f, uLevelUO.times);
 		TimeButtom.addEventListener(Event.EVENT_MOUSE_UP, TimeHandle);
 		SearchButtom.addEventListener(Event.EVENT_MOUSE_UP, SearchHandle);
 		PauseButtom.addEventListener(Event.EVENT_MOUSE_UP, PausedHandle);
@@ -234,7 +234,7 @@ public class MainPage:PageInterface
 		{
 			DisPoint disPoint = PointArray[i] as DisPoint;
 			// Strict bounds, so a tap exactly on a box edge counts as a miss.
-			if(x > (float)(disPoint.x - disPoint.w2) && x < (float)(disPoint.x + disPoint.w2) && y > (float)(disPoint.y - disPoint.h2) && y < (float)(disPoint.y + disPoint.h2))
+			if(x > disPoint.x - disPoint.w2 && x < disPoint.x + disPoint.w2 && y > disPoint.y - disPoint.h2 && y < disPoint.y + disPoint.h2)
 			{
 				hit = true;
 				index = i;

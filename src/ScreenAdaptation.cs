@@ -18,7 +18,7 @@ public class ScreenAdaptation: AdapteInterface {
 		Camera camera=base.gameObject.camera;
 		float tmpWidth=width;
 		float tmpHeight=height;
-		float myScale = (float )Screen.height / (float)Screen.width;
+		float myScale = (float)Screen.height / Screen.width;
 		
 		if (tmpHeight / tmpWidth < myScale) {
 			if(myScale>maxRatio)

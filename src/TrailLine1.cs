@@ -35,8 +35,6 @@ public class TrailLine1 : Sprite
         TrailLineObj.init();
         old_x = b_pos.x;
         old_y = b_pos.y;
-        UnityEngine.Vector3 vector = b_pos;
-        UnityEngine.Vector3 vector2 = e_pos;
         float maxTime = 1f;
         float speed = 4f;
         float angleRange = 2f;
@@ -51,7 +49,7 @@ public class TrailLine1 : Sprite
         bool c_alpha = false;
         bool c_rotation = false;
         float angle = UnityEngine.Random.Range(0f, angleRange);
-        float distance = UnityEngine.Mathf.Sqrt((vector2.x - vector.x) * (vector2.x - vector.x) + (vector2.y - vector.y) * (vector2.y - vector.y));
+        float distance = UnityEngine.Mathf.Sqrt((e_pos.x - b_pos.x) * (e_pos.x - b_pos.x) + (e_pos.y - b_pos.y) * (e_pos.y - b_pos.y));
         float duration = maxTime * distance / speed;
         if (duration < 0.4f)
         {
@@ -61,12 +59,12 @@ public class TrailLine1 : Sprite
         {
             duration = maxTime;
         }
-        float startX = CoordinateSystem.UnityXToFlashX(vector.x * 100f);
-        float startY = CoordinateSystem.UnityYToFlashY(vector.y * 100f);
-        float endX = CoordinateSystem.UnityXToFlashX(vector2.x * 100f);
-        float endY = CoordinateSystem.UnityYToFlashY(vector2.y * 100f);
-        float ctrlX = (0f - endX + startX) * (ctrlFactorX + UnityEngine.Random.Range(0f - randX, randX)) + endX;
-        float ctrlY = (0f - endY + startY) * (ctrlFactorY + UnityEngine.Random.Range(0f - randY, randY)) + endY;
+        float startX = CoordinateSystem.UnityXToFlashX(b_pos.x * 100f);
+        float startY = CoordinateSystem.UnityYToFlashY(b_pos.y * 100f);
+        float endX = CoordinateSystem.UnityXToFlashX(e_pos.x * 100f);
+        float endY = CoordinateSystem.UnityYToFlashY(e_pos.y * 100f);
+        float ctrlX = (-endX + startX) * (ctrlFactorX + UnityEngine.Random.Range(-randX, randX)) + endX;
+        float ctrlY = (-endY + startY) * (ctrlFactorY + UnityEngine.Random.Range(-randY, randY)) + endY;
         spX = new Spline(startX, ctrlX, endX);
         spY = new Spline(startY, ctrlY, endY);
         System.Collections.Hashtable hashtable = new System.Collections.Hashtable();

@@ -39,7 +39,7 @@ public class IphoneInterface : PhoneInterface {
     
         // The Game Center object is created even in debug mode; the submit methods check for it
         // and then skip only the native submit.
-        GameCenterObj = (GameCenter)(GameObject.Instantiate(GameCenter_link));
+        GameCenterObj = (GameCenter)GameObject.Instantiate(GameCenter_link);
         GameCenterObj.transform.parent = transform;
     }
    
