@@ -30,8 +30,8 @@ public class Effect_StarRadius : Sprite
         // 0.036, then 0.042, then 0.048.
         step = step + 0.006f;
         radius = radius - step;
-        // One tenth of a turn per frame, so the ring rotates a full circle every ten frames.
-        angle = angle + 0.31415926535897931f;
+        // A twentieth of a turn per frame, so the ring rotates a full circle every twenty frames.
+        angle = angle + UnityEngine.Mathf.PI / 10f;
         // Switch phases before the next step would take the radius to 0.1 or below; this frame
         // still draws the ring.
         if (radius - step <= 0.1f)
@@ -42,7 +42,7 @@ public class Effect_StarRadius : Sprite
 
         int index = 0;
         // Sixteen stars spaced by pi/8 around the circle, starting at the current rotation.
-        for (float theta = angle; theta < angle + 6.28318548f; theta += 0.392699093f)
+        for (float theta = angle; theta < angle + 2f * UnityEngine.Mathf.PI; theta += UnityEngine.Mathf.PI / 8f)
         {
             index++;
             float offsetY = radius * UnityEngine.Mathf.Sin(theta);

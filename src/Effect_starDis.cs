@@ -78,8 +78,8 @@ public class Effect_starDis : Sprite
             float offsetRadius = 0.3f;
             // Sin over 0..pi is never negative, so the offset only moves up and right, by 0 to
             // 0.3.
-            float newX = base.transform.position.x + offsetRadius * UnityEngine.Mathf.Sin(UnityEngine.Random.Range(0f, 1f) * 3.14159274f);
-            float newY = base.transform.position.y + offsetRadius * UnityEngine.Mathf.Sin(UnityEngine.Random.Range(0f, 1f) * 3.14159274f);
+            float newX = base.transform.position.x + offsetRadius * UnityEngine.Mathf.Sin(UnityEngine.Random.Range(0f, 1f) * UnityEngine.Mathf.PI);
+            float newY = base.transform.position.y + offsetRadius * UnityEngine.Mathf.Sin(UnityEngine.Random.Range(0f, 1f) * UnityEngine.Mathf.PI);
             // power_direct 1 drifts along y; any other value drifts along x.
             if (power_direct == 1)
             {

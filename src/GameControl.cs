@@ -64,9 +64,8 @@ public class GameControl : MonoBehaviour {
 		// If verification fails, the lock view is shown and no page is opened.
 		if(GameData.VerifyGame)
 		{
-			GAME_STATE=1;
-			// State 1 is MENUVIEW. With no previous view, MoveScene places the menu directly and
-			// does not slide.
+			GAME_STATE=(int)STATE.MENUVIEW;
+			// With no previous view, MoveScene places the menu directly and does not slide.
 			ChangeScene(true,"Come");
 		}else
 		{
@@ -138,16 +137,13 @@ public class GameControl : MonoBehaviour {
 				InitCurentScene();
 			}
 	}
-	/// <summary>
-	/// The cases match the STATE values.
-	/// </summary>
 	GameObject getViewLink(int type){
 		switch(type){
-		case 1:
+		case (int)STATE.MENUVIEW:
 			return MenuUiLink;
-		case 2:
+		case (int)STATE.LEVELVIEW:
 			return LevelUiLink;
-		case 3:
+		case (int)STATE.MAINVIEW:
 			return MainUiLink;
 		}
 		return null;

@@ -50,7 +50,7 @@ public class GameData : MonoBehaviour {
 	
 	public static float Step=10;
 	
-	public static int Platform=2;
+	public static int Platform=GameConfig.ANDROID;
 	
 	
 	public static string  leaderboardName=string.Empty;

@@ -43,8 +43,8 @@ public class LevelCompleted  : WindowsBase {
 	{
 		if(stars>=tstar&&tstar<=3)
 		{
-			// Star sounds use indices 5 to 7 for stars 1 to 3.
-			Game.Control.Sound.PlaySound(tstar-1+5,1f,0);
+			// Stars 1 to 3 play Star1Clip to Star3Clip.
+			Game.Control.Sound.PlaySound(tstar-1+GameConfig.Star1Clip,1f,0);
 			GameObject light=(GameObject)Instantiate(LightStar_link);
 			light.transform.parent=transform;
 			if(tstar==1)

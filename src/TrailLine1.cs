@@ -103,8 +103,8 @@ public class TrailLine1 : Sprite
         if (tmpNum == 2)
         {
             tmpNum = 0;
-            // Atan2 gives radians; 57.29578 converts them to degrees for the z rotation.
-            TrailLineObj.SetHeadEulerAngles(UnityEngine.Mathf.Atan2(y - old_y, x - old_x) * 57.29578f);
+            // Atan2 gives radians; Rad2Deg converts them to degrees for the z rotation.
+            TrailLineObj.SetHeadEulerAngles(UnityEngine.Mathf.Atan2(y - old_y, x - old_x) * UnityEngine.Mathf.Rad2Deg);
             old_x = x;
             old_y = y;
         }
